@@ -1,0 +1,12 @@
+using QSF.Views;
+
+namespace QSF.Examples.ChartControl.NullValuesExample
+{
+    public partial class NullValuesView : GalleryExampleViewBase
+    {
+        public NullValuesView()
+        {
+            this.InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace QSF.Examples.DataGridControl.FirstLookExample
+{
+    public partial class FirstLookView : Microsoft.Maui.Controls.ContentView
+    {
+        public FirstLookView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace QSF.Examples.EntryControl.FirstLookExample
+{
+    public partial class FirstLookView : ContentView
+    {
+        public FirstLookView()
+        {
+            InitializeComponent();
+        }
+    }
+}

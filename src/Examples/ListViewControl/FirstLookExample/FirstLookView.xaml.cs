@@ -1,0 +1,15 @@
+using Microsoft.Maui.Controls;
+using Microsoft.Maui.Controls.Xaml;
+using Telerik.Maui.Controls;
+
+namespace QSF.Examples.ListViewControl.FirstLookExample
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class FirstLookView : RadContentView
+    {
+        public FirstLookView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using Telerik.Maui.Controls;
+
+namespace QSF.Examples.SpreadProcessingControl.AddCommentsExample
+{
+    public partial class AddCommentsView : RadContentView
+    {
+        public AddCommentsView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using Microsoft.Maui.Controls;
+using Microsoft.Maui.Controls.Xaml;
+
+namespace QSF.Views {
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class HighlightsView : ContentView {
+        public HighlightsView() {
+            InitializeComponent();
+        }
+    }
+}

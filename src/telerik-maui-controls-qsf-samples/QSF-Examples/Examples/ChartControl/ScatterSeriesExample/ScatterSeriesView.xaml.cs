@@ -1,0 +1,11 @@
+using QSF.Views;
+
+namespace QSF.Examples.ChartControl.ScatterSeriesExample;
+
+public partial class ScatterSeriesView : GalleryExampleViewBase
+{
+    public ScatterSeriesView()
+    {
+        InitializeComponent();
+    }
+}
