@@ -288,6 +288,7 @@ namespace Microsoft.Maui.Controls.Xaml
                 }
 
                 var type = this.ResolveType(element.Name.NamespaceName, element.Name.LocalName)
+                    ?? this.ResolveType(element.Name.NamespaceName, element.Name.LocalName + "Extension")
                     ?? throw new XamlParseException($"Type {element.Name.LocalName} not found in xmlns {element.Name.NamespaceName}");
                 if (typeof(DataTemplate).IsAssignableFrom(type))
                 {

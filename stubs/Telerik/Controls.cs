@@ -19,15 +19,12 @@ namespace Telerik.Maui.Controls
         public static readonly BindableProperty BorderColorProperty = BindableProperty.Create(nameof(BorderColor), typeof(Color), typeof(RadBorder));
         public static readonly BindableProperty BorderThicknessProperty = BindableProperty.Create(nameof(BorderThickness), typeof(Thickness), typeof(RadBorder));
         public static readonly BindableProperty CornerRadiusProperty = BindableProperty.Create(nameof(CornerRadius), typeof(CornerRadius), typeof(RadBorder));
-        public static readonly BindableProperty PaddingProperty = BindableProperty.Create(nameof(Padding), typeof(Thickness), typeof(RadBorder));
 
         public Color BorderColor { get => (Color)this.GetValue(BorderColorProperty); set => this.SetValue(BorderColorProperty, value); }
 
         public Thickness BorderThickness { get => (Thickness)this.GetValue(BorderThicknessProperty); set => this.SetValue(BorderThicknessProperty, value); }
 
         public CornerRadius CornerRadius { get => (CornerRadius)this.GetValue(CornerRadiusProperty); set => this.SetValue(CornerRadiusProperty, value); }
-
-        public Thickness Padding { get => (Thickness)this.GetValue(PaddingProperty); set => this.SetValue(PaddingProperty, value); }
     }
 
     public class RadButton : Button

@@ -1,0 +1,8 @@
+using Microsoft.Maui.Controls;
+
+namespace QSF.Layouts
+{
+    public class QGrid : Grid
+    {
+    }
+}

@@ -1,0 +1,14 @@
+using Microsoft.Maui.Hosting;
+
+namespace QSF
+{
+    public static class MauiProgram
+    {
+        public static MauiApp CreateMauiApp()
+        {
+            var builder = MauiApp.CreateBuilder();
+            builder.UseMauiApp<App>();
+            return builder.Build();
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace QSF.Styles
+{
+    public partial class GalleryResources
+    {
+        public GalleryResources()
+        {
+            this.InitializeComponent();
+        }
+    }
+}
