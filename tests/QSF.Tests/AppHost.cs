@@ -34,8 +34,11 @@ namespace QSF.Tests
             controls.TapItem(controls.ItemsSource.Cast<Models.ControlInfo>().Single(c => c.Name == controlName));
             var examples = navigation.CurrentPage.Find<NonVirtualizedItemsControl>().Single();
             examples.TapItem(examples.ItemsSource.Cast<Models.ExampleInfo>().Single(e => e.Name == exampleName));
-            return (View)navigation.CurrentPage.Find<RadBorder>().Single(b => b.Content?.BindingContext is ExampleViewModel).Content;
+            return ExampleView(navigation.CurrentPage);
         }
+
+        /// <summary>The example view that the page shows: the view whose view model holds it as its Content.</summary>
+        public static View ExampleView(Page page) => page.Find<View>().Single(v => (v.BindingContext as ExampleViewModel)?.Content == v);
 
         public static string Output(Action action)
         {
