@@ -32,7 +32,7 @@ namespace QSF.Tests
             var navigation = Start();
             var controls = navigation.CurrentPage.Find<RadListView>().Single();
             controls.TapItem(controls.ItemsSource.Cast<Models.ControlInfo>().Single(c => c.Name == controlName));
-            var examples = navigation.CurrentPage.Find<NonVirtualizedItemsControl>().Single();
+            var examples = navigation.CurrentPage.Find<NonVirtualizedItemsControl>().First();
             examples.TapItem(examples.ItemsSource.Cast<Models.ExampleInfo>().Single(e => e.Name == exampleName));
             return ExampleView(navigation.CurrentPage);
         }
