@@ -90,8 +90,6 @@ namespace Microsoft.Maui.Controls
             this.SetValueCore(property, value, false);
         }
 
-        public void ClearValue(BindableProperty property) => this.SetValueCore(property, property.DefaultValue, false);
-
         internal void SetValueCore(BindableProperty property, object value, bool fromStyle, bool fromBinding = false)
         {
             if (!this.slots.TryGetValue(property, out var slot))
@@ -136,15 +134,6 @@ namespace Microsoft.Maui.Controls
             slot.FromStyle = fromStyle;
             slot.Binding = new BindingExpression(this, property, (Binding)binding, fromStyle);
             slot.Binding.Apply();
-        }
-
-        public void RemoveBinding(BindableProperty property)
-        {
-            if (this.slots.TryGetValue(property, out var slot) && slot.Binding != null)
-            {
-                slot.Binding.Detach();
-                slot.Binding = null;
-            }
         }
 
         internal void SetInheritedBindingContext(object value)
@@ -198,10 +187,6 @@ namespace Microsoft.Maui.Controls
         public BindingMode Mode { get; set; }
 
         public string StringFormat { get; set; }
-
-        public object FallbackValue { get; set; }
-
-        public object TargetNullValue { get; set; }
     }
 
     [ContentProperty(nameof(Path))]
@@ -329,11 +314,6 @@ namespace Microsoft.Maui.Controls
             if (this.Binding.StringFormat != null && value != null)
             {
                 value = string.Format(CultureInfo.CurrentCulture, this.Binding.StringFormat, value);
-            }
-
-            if (value == null && this.Binding.TargetNullValue != null)
-            {
-                value = this.Binding.TargetNullValue;
             }
 
             if (!XamlConverter.TryConvert(value, this.property.ReturnType, out value))

@@ -464,8 +464,6 @@ namespace Microsoft.Maui.Controls
         public bool CanExecute(object parameter) => this.canExecute?.Invoke(parameter) ?? true;
 
         public void Execute(object parameter) => this.execute(parameter);
-
-        public void ChangeCanExecute() => this.CanExecuteChanged?.Invoke(this, EventArgs.Empty);
     }
 
     public sealed class Command<T> : Command

@@ -8,8 +8,6 @@ namespace Microsoft.Maui
     public interface IVisualTreeElement
     {
         IReadOnlyList<IVisualTreeElement> GetVisualChildren();
-
-        IVisualTreeElement GetVisualParent();
     }
 
     public static class VisualTreeElementExtensions
@@ -46,8 +44,6 @@ namespace Microsoft.Maui.Controls
             }
         }
 
-        public string StyleId { get; set; }
-
         public string AutomationId { get; set; }
 
         internal NameScope NameScope { get; set; }
@@ -66,8 +62,6 @@ namespace Microsoft.Maui.Controls
         }
 
         public IReadOnlyList<IVisualTreeElement> GetVisualChildren() => this.logicalChildren;
-
-        public IVisualTreeElement GetVisualParent() => this.Parent;
 
         public void AddLogicalChild(Element child)
         {
@@ -203,22 +197,9 @@ namespace Microsoft.Maui.Controls
     [ContentProperty(nameof(Setters))]
     public sealed class Style
     {
-        public Style()
-        {
-        }
-
-        public Style(Type targetType)
-        {
-            this.TargetType = targetType;
-        }
-
         public Type TargetType { get; set; }
 
         public Style BasedOn { get; set; }
-
-        public string Class { get; set; }
-
-        public bool ApplyToDerivedTypes { get; set; }
 
         public IList<Setter> Setters { get; } = new List<Setter>();
 
@@ -252,21 +233,11 @@ namespace Microsoft.Maui.Controls
 
         public ICollection<ResourceDictionary> MergedDictionaries { get; } = new List<ResourceDictionary>();
 
-        public ICollection<string> Keys => this.values.Keys;
-
-        public object this[string key]
-        {
-            get => this.TryGetValue(key, out var value) ? value : throw new KeyNotFoundException($"The resource '{key}' is not present in the dictionary.");
-            set => this.values[key] = value;
-        }
-
         public void Add(string key, object value) => this.values.Add(key, value);
 
         public void Add(Style implicitStyle) => this.values[implicitStyle.TargetType.FullName] = implicitStyle;
 
         public void Add(ResourceDictionary mergedResourceDictionary) => this.MergedDictionaries.Add(mergedResourceDictionary);
-
-        public bool ContainsKey(string key) => this.values.ContainsKey(key);
 
         public bool TryGetValue(string key, out object value)
         {

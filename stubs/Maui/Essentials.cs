@@ -17,11 +17,7 @@ namespace Microsoft.Maui.Devices
     {
         public static DevicePlatform Android { get; } = new(nameof(Android));
 
-        public static DevicePlatform iOS { get; } = new(nameof(iOS));
-
         public static DevicePlatform WinUI { get; } = new(nameof(WinUI));
-
-        public static DevicePlatform MacCatalyst { get; } = new(nameof(MacCatalyst));
 
         public override string ToString() => this.Name;
     }

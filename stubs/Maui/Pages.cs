@@ -50,10 +50,6 @@ namespace Microsoft.Maui.Controls
     {
         public static readonly BindableProperty PageProperty = BindableProperty.Create(nameof(Page), typeof(Page), typeof(Window), propertyChanged: OnChildChanged);
 
-        public Window()
-        {
-        }
-
         public Window(Page page)
         {
             this.Page = page;
@@ -73,10 +69,6 @@ namespace Microsoft.Maui.Controls
 
     public class Page : VisualElement
     {
-        public static readonly BindableProperty TitleProperty = BindableProperty.Create(nameof(Title), typeof(string), typeof(Page));
-
-        public string Title { get => (string)this.GetValue(TitleProperty); set => this.SetValue(TitleProperty, value); }
-
         public INavigation Navigation => this.Parent is NavigationPage navigationPage ? navigationPage : (this as NavigationPage);
 
         public Task DisplayAlert(string title, string message, string cancel)

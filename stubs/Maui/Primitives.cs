@@ -87,9 +87,6 @@ namespace Microsoft.Maui.Controls
 
     public readonly record struct LayoutOptions(LayoutAlignment Alignment, bool Expands)
     {
-        public static readonly LayoutOptions Start = new(LayoutAlignment.Start, false);
-        public static readonly LayoutOptions Center = new(LayoutAlignment.Center, false);
-        public static readonly LayoutOptions End = new(LayoutAlignment.End, false);
         public static readonly LayoutOptions Fill = new(LayoutAlignment.Fill, false);
 
         public static LayoutOptions Parse(string text)
@@ -171,10 +168,6 @@ namespace Microsoft.Maui.Controls
         public static Keyboard Email { get; } = new(nameof(Email));
 
         public static Keyboard Numeric { get; } = new(nameof(Numeric));
-
-        public static Keyboard Telephone { get; } = new(nameof(Telephone));
-
-        public static Keyboard Text { get; } = new(nameof(Text));
 
         public string Name { get; }
     }
