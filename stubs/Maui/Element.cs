@@ -39,7 +39,6 @@ namespace Microsoft.Maui.Controls
             {
                 this.parent = value;
                 this.SetInheritedBindingContext(value?.BindingContext);
-                this.OnParentSet();
                 this.OnAncestorChanged();
             }
         }
@@ -84,10 +83,6 @@ namespace Microsoft.Maui.Controls
         {
             ((Element)bindable).RemoveLogicalChild(oldValue as Element);
             ((Element)bindable).AddLogicalChild(newValue as Element);
-        }
-
-        protected virtual void OnParentSet()
-        {
         }
 
         internal virtual void OnAncestorChanged()

@@ -411,8 +411,7 @@ namespace Microsoft.Maui.Controls.Xaml
 
                 this.parents.RemoveAt(this.parents.Count - 1);
             }
-            else if (existing is IList list && !(children.Count == 1 && obj.GetType().GetProperty(property)?.CanWrite == true
-                && obj.GetType().GetProperty(property).PropertyType.IsAssignableFrom(this.ResolveType(children[0].Name.NamespaceName, children[0].Name.LocalName) ?? typeof(void))))
+            else if (existing is IList list)
             {
                 foreach (var child in children)
                 {
