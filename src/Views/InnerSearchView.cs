@@ -23,10 +23,16 @@ namespace QSF.Views
                 {
                     var label = new Label { Margin = new Microsoft.Maui.Thickness(10) };
                     label.SetBinding(Label.TextProperty, new Binding("DisplayName"));
-                    return label;
+                    var controlLabel = new Label { Margin = new Microsoft.Maui.Thickness(10, 0), FontSize = 12 };
+                    controlLabel.SetBinding(Label.TextProperty, new Binding("Control.DisplayName"));
+                    return new VerticalStackLayout { Children = { label, controlLabel } };
                 }),
             };
-            this.resultsListView.ItemTapped += (sender, e) => this.SelectedSearchResult = e.Item;
+            this.resultsListView.ItemTapped += (sender, e) =>
+            {
+                this.SelectedSearchResult = null;
+                this.SelectedSearchResult = e.Item;
+            };
             this.Content = this.resultsListView;
         }
 

@@ -84,6 +84,12 @@ namespace QSF.Tests
 
             examplePage.Find<ImageButton>().First().SendClicked();
             Assert.Same(searchPage, navigation.CurrentPage);
+            results.TapItem(results.ItemsSource.Cast<object>().Single());
+            Assert.IsType<Examples.PathControl.FiguresExample.FiguresView>(AppHost.ExampleView(Assert.IsType<ExamplePage>(navigation.CurrentPage)));
+            navigation.CurrentPage.Find<ImageButton>().First().SendClicked();
+
+            entry.Text = "first";
+            Assert.Contains(results.ItemViews, v => v.Find<Label>().Select(l => l.Text).SequenceEqual(new[] { "First Look", "ComboBox" }));
             searchPage.Find<ImageButton>().First().SendClicked();
             Assert.IsType<MainPageMobile>(navigation.CurrentPage);
         }
