@@ -66,7 +66,7 @@ namespace QSF.Services
         {
             new HighlightItem { Icon = "highlight_crossplatform.png", DisplayText = "One code base for Android, iOS, macOS and Windows", Url = "https://learn.microsoft.com/dotnet/maui/what-is-maui" },
             new HighlightItem { Icon = "highlight_performance.png", DisplayText = "Faster start-up and smaller apps", Url = "https://learn.microsoft.com/dotnet/maui/deployment/" },
-            new HighlightItem { Icon = "highlight_migration.png", DisplayText = "Migration guide from Xamarin.Forms" },
+            new HighlightItem { Icon = "highlight_migration.png", DisplayText = "Migration guide from Xamarin.Forms", Url = "https://learn.microsoft.com/dotnet/maui/migration/" },
         };
 
         public static IList<HighlightItem> DemoApps { get; } = new List<HighlightItem>

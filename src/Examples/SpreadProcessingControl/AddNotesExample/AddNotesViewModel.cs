@@ -55,7 +55,7 @@ public class AddNotesViewModel : ExampleViewModel
 
     private void ViewDocumentWithNotes()
     {
-        var workbook = SpreadProcessingData.CreateProductsWorkbook();
+        using var workbook = SpreadProcessingData.CreateProductsWorkbook();
         var note = workbook.Worksheet(1).Cell(1, this.Items.IndexOf(this.SelectedItem) + 1).CreateComment();
         note.Author = this.Author;
         note.AddText(this.Description);

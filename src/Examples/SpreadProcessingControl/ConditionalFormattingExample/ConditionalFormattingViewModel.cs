@@ -64,7 +64,7 @@ namespace QSF.Examples.SpreadProcessingControl.ConditionalFormattingExample
                 return;
             }
 
-            var workbook = SpreadProcessingData.CreateOrdersWorkbook();
+            using var workbook = SpreadProcessingData.CreateOrdersWorkbook();
             var sheet = workbook.Worksheet(1);
             var last = SpreadProcessingData.Orders.Count + 1;
 

@@ -19,7 +19,11 @@ namespace QSF.Examples.SpreadProcessingControl.FindAndReplaceExample
 
         public FindAndReplaceViewModel()
         {
-            this.ViewDocumentCommand = new Command(() => SpreadProcessingData.SaveAndOpenAsync(OpenWorkbook(), FileName));
+            this.ViewDocumentCommand = new Command(() =>
+            {
+                using var workbook = OpenWorkbook();
+                SpreadProcessingData.SaveAndOpenAsync(workbook, FileName);
+            });
             this.ReplaceAndSaveCommand = new Command(this.ReplaceAndSave);
         }
 
@@ -56,7 +60,7 @@ namespace QSF.Examples.SpreadProcessingControl.FindAndReplaceExample
 
             var pattern = Regex.Escape(this.FindWhat);
             var regex = new Regex(this.MatchEntireCellContents ? $"^{pattern}$" : pattern, this.MatchCase ? RegexOptions.None : RegexOptions.IgnoreCase);
-            var workbook = OpenWorkbook();
+            using var workbook = OpenWorkbook();
             var changed = 0;
             foreach (var cell in workbook.Worksheet(1).CellsUsed(c => c.Value.IsText))
             {
